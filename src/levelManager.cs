@@ -134,6 +134,9 @@ public class LevelManager : MonoBehaviour
         {
             playerAnim.SetBool("IsWalking", false);
         }
+
+        PlayerMovement();
+        InputHandle();
     }
 
     void InputHandle()
