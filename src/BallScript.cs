@@ -38,7 +38,7 @@ public class BallScript : MonoBehaviour
 
         if (c.gameObject.CompareTag("BatTag"))
         {
-            
+            LevelManager.instance.isBatCollided = true;
         }
 
     }

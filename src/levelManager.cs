@@ -39,6 +39,7 @@ public class LevelManager : MonoBehaviour
 
     public bool isBatCollided;
     public bool isEarly;
+    public string shotPlayed;
 
     //normal
     public GameObject wicketPosition;
@@ -171,6 +172,7 @@ public class LevelManager : MonoBehaviour
         if (!isHitOnce)
         {
             playerAnim.SetTrigger("cutshot");
+            shotPlayed = "cutshot";
             StartHit();
         }
     }
@@ -180,6 +182,7 @@ public class LevelManager : MonoBehaviour
         if (!isHitOnce)
         {
             playerAnim.SetTrigger("drive");
+            shotPlayed = "drive";
             StartHit();
         }
     }
@@ -189,6 +192,7 @@ public class LevelManager : MonoBehaviour
         if (!isHitOnce)
         {
             playerAnim.SetTrigger("defense");
+            shotPlayed = "defense";
             StartHit();
         }
     }
@@ -198,6 +202,7 @@ public class LevelManager : MonoBehaviour
         if (!isHitOnce)
         {
             playerAnim.SetTrigger("sweep");
+            shotPlayed = "sweep";
             StartHit();
         }
     }
@@ -207,6 +212,7 @@ public class LevelManager : MonoBehaviour
         if (!isHitOnce)
         {
             playerAnim.SetTrigger("hook");
+            shotPlayed = "hook";
             StartHit();
         }
     }
@@ -225,27 +231,33 @@ public class LevelManager : MonoBehaviour
                     if (x == 0)
                     {
                         playerAnim.SetTrigger("sweep");
+                        shotPlayed = "sweep";
                     }
                     else
                     {
                         playerAnim.SetTrigger("drive");
+                        shotPlayed = "drive";
                     }
                     break;
 
                 case 2:
                     playerAnim.SetTrigger("defense");
+                    shotPlayed = "defense";
                     break;
 
                 case 3:
                     playerAnim.SetTrigger("cutshot");
+                    shotPlayed = "cutshot";
                     break;
 
                 case 4:
                     playerAnim.SetTrigger("hook");
+                    shotPlayed = "hook";
                     break;
 
                 case 5:
                     playerAnim.SetTrigger("hook");
+                    shotPlayed = "hook";
                     break;
             }
 
