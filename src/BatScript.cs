@@ -145,8 +145,8 @@ public class BatScript : MonoBehaviour
         if (col.gameObject.CompareTag("Ball"))
         {
            
-            // Only the first ball contact since Start (count == 1) chooses a direction and scores.
-            // Later contacts only hide the clone and play the hit sound.
+            // Only the first ball contact since the throw (count == 1) chooses a direction and
+            // scores. Later contacts only hide the clone and play the hit sound.
             count += 1;
             BallCloneOBJ.ballClone.gameObject.SetActive(false);
             audi.PlayOneShot(BatHitSound);

@@ -161,7 +161,7 @@ public class BatsManHit : MonoBehaviour
     {
 
         // A swing with no hit prints STRIKE, and no swing and no hit prints BALL. Once the bat has
-        // hit, nothing is printed.
+        // hit this ball, nothing is printed.
         if (BatSwingFlag == true && BatObj.BatHitFlag == false)
         {
 

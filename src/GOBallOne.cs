@@ -458,8 +458,12 @@ public class GOBallOne : MonoBehaviour
     void ThrowBall()
     {
         // This flag is cleared for each new ball, so a hit on the previous ball does not count for
-        // this one.
+        // this one. The older bat's per-ball state is cleared the same way.
         LevelManager.instance.isHitOnce = false;
+        ballthrownFlag = true;
+        BatOBJ.count = 0;
+        BatOBJ.BatHitFlag = false;
+        BatsManOBJ.BatSwingFlag = false;
         ballClone = Instantiate(Ball, ParentPos.position, ParentPos.rotation);
 
         Cloth childCloth1Component = leftCloth.GetComponent<Cloth>();
