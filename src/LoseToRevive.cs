@@ -19,6 +19,7 @@ public class LoseToRevive : MonoBehaviour
     private void OnEnable()
     {
         isStart = true;
+        isRewardPressed = false;
         timeLeft = maxTime;
         fillBar.GetComponent<Animator>().enabled = true;
     }
@@ -29,11 +30,12 @@ public class LoseToRevive : MonoBehaviour
         {
             if (timeLeft > 0 && !isRewardPressed)
             {
-                timeLeft -= Time.deltaTime;
+                // Unscaled, as the dialog shows while time is paused.
+                timeLeft -= Time.unscaledDeltaTime;
                 // Remaining fraction drives the bar, for example 2.5 s of 5 gives 0.5.
                 fillBar.fillAmount = timeLeft / maxTime;
             }
-            else if (Time.timeScale != 0 && !isRewardPressed && !goBallOne.LevelFailedDialogueBox.activeSelf)
+            else if (!isRewardPressed && !goBallOne.LevelFailedDialogueBox.activeSelf)
             {
                 goBallOne.lfail();        
                 print("faileddd");

@@ -52,8 +52,7 @@ public class MainMenuScript : MonoBehaviour
 
 		asourse=GetComponent<AudioSource>();
 
-		// A stored removead of 1 hides the button, but ShowRemoveAdButton turns it on again 1.5
-		// seconds later.
+		// A stored removead of 1 hides the button, and ShowRemoveAdButton leaves it hidden.
 		if(PlayerPrefs.GetInt("removead")==1)
 		{
 			RemoveAdButton.gameObject.SetActive(false);
@@ -63,11 +62,11 @@ public class MainMenuScript : MonoBehaviour
 		 //Get the level he has unlocked
 	   levelunlockint=PlayerPrefs.GetInt("unlocklevel");
 		print("int "+ levelunlockint);
-		// A zero means no progress was saved; stores 1, but levelunlockint stays 0 for this run,
-		// so no levels are hidden below.
+		// A zero means no progress was saved; stores 1 and opens level 1 below.
 		if(levelunlockint==0)
 		{
 			PlayerPrefs.SetInt("unlocklevel",1);
+			levelunlockint=1;
 		}
 		 
          // Deactivates the first levelunlockint entries, which must not exceed the LevelsArray
@@ -93,7 +92,10 @@ public class MainMenuScript : MonoBehaviour
 	IEnumerator ShowRemoveAdButton()
 	{
 		yield return new WaitForSeconds(1.5f);
-		RemoveAdButton.SetActive(true);
+		if(PlayerPrefs.GetInt("removead")!=1)
+		{
+			RemoveAdButton.SetActive(true);
+		}
 		yield return new WaitForSeconds(1f);
 		menuLight.SetActive(true);
 		

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using Billing;
 
 public class NewBehaviourScript : MonoBehaviour {
     public GameObject RemoveAd_Button;
@@ -25,6 +26,19 @@ public class NewBehaviourScript : MonoBehaviour {
     public void OnPurchase(string item)
     {
         print("called");
+        if (!Store.Purchase(item))
+        {
+            print("purchase of " + item + " not paid");
+            return;
+        }
+        if (item == "removead")
+        {
+            OnAdRemove();
+        }
+        else if (item == "unlockall")
+        {
+            UnlockAllLevels();
+        }
     }
 
     public void Refresh()
@@ -55,7 +69,7 @@ public class NewBehaviourScript : MonoBehaviour {
     void UnlockAllLevels()
     {
         // This key stores 10, not 1 as removead does.
-        PlayerPrefs.SetInt("unlockall", 10);
+        PlayerPrefs.SetInt("unlocklevel", 10);
         if (UnlockLevels_Button != null)
         {
             UnlockLevels_Button.SetActive(false);
