@@ -31,11 +31,25 @@ static class Game
         return output.ToString().Substring(from);
     }
 
-    /// <summary>From the menu through name, level and difficulty to the ground, 1 s after it opens.</summary>
-    public static void Ground(int level, string difficulty = "Easy")
+    /// <summary>The menu started again with the saved values kept.</summary>
+    public static void Relaunch() { Host.Start(null); }
+
+    /// <summary>From the menu through country, level and Easy to the ground, 1 s after it opens.</summary>
+    public static void Ground(int level, params (string key, int value)[] prefs)
     {
-        New(("unlocklevel", 10));
-        Do("click Play", "click Career", "click Next", "click Level" + level, "click " + difficulty, "wait 1");
+        New(prefs.Append(("unlocklevel", 10)).ToArray());
+        Do("click Play", "click Career", "click SelectPAK", "click Next", "click Level" + level, "click Easy", "wait 1");
+    }
+
+    /// <summary>On the ground: the objective's OK, after the dialog has shown.</summary>
+    public static string Start() { return Do("wait 2.4", "click OK"); }
+
+    /// <summary>Runs until the next ball is thrown; returns what was printed.</summary>
+    public static string Throw()
+    {
+        string printed = "";
+        while (!printed.Contains("rmng balls")) printed += Do("wait 0.05");
+        return printed;
     }
 
     public static GameObject Find(string name) { return Engine.Objects.Last(go => go.name == name); }
