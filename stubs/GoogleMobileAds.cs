@@ -7,11 +7,7 @@ namespace GoogleMobileAds.Api
 {
     public class AdRequest { }
 
-    public class Reward
-    {
-        public string Type = "reward";
-        public double Amount = 1;
-    }
+    public class Reward { }
 
     public class RewardedAd
     {

@@ -12,7 +12,7 @@ namespace UnityEngine
         public static float timeScale = 1, deltaTime, unscaledDeltaTime, time, fixedDeltaTime = 0.02f;
     }
 
-    public enum KeyCode { None, Keypad0, Keypad1, Keypad2, Keypad3, Keypad4, Keypad5, Keypad6, Keypad7, Keypad8, Keypad9, Space, Escape }
+    public enum KeyCode { Keypad1, Keypad2, Keypad3, Keypad4, Keypad5 }
 
     /// <summary>Holds what the host sets: held axes, the keys pressed this frame, the cursor.</summary>
     public static class Input
