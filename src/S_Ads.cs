@@ -28,7 +28,6 @@ public class S_Ads : MonoBehaviour
     {
         if (rewardedAd == null || !rewardedAd.CanShowAd())
         {
-            LoadRewardedVideo();
             return false;
         }
         rewardedAd.Show(reward => S_AdsSetting.reward_obj.RewardSuccess());
