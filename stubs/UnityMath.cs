@@ -78,9 +78,9 @@ namespace UnityEngine
         public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
     }
 
+    /// <summary>Only named for Debug.DrawLine, which draws nothing here.</summary>
     public struct Color
     {
-        public float r, g, b, a;
-        public static Color red { get { return new Color { r = 1, a = 1 }; } }
+        public static Color red { get { return new Color(); } }
     }
 }
