@@ -457,9 +457,10 @@ public class GOBallOne : MonoBehaviour
 
     void ThrowBall()
     {
-        // This flag is cleared for each new ball, so a hit on the previous ball does not count for
-        // this one. The older bat's per-ball state is cleared the same way.
+        // The shot and bat-contact flags are cleared for each new ball, so a hit on the previous
+        // ball does not count for this one. The older bat's per-ball state is cleared the same way.
         LevelManager.instance.isHitOnce = false;
+        LevelManager.instance.isBatCollided = false;
         ballthrownFlag = true;
         BatOBJ.count = 0;
         BatOBJ.BatHitFlag = false;

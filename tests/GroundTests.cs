@@ -143,6 +143,13 @@ public class GroundTests
         Game.New(("unlocklevel", 1));
         Game.Do("click Play", "click Career", "click Next", "click Level1", "click Easy", "wait 1");
         Game.Start();
+        Game.Throw();
+        Game.Do("click Hook", "collide Ball(Clone) Bat");
+        Game.Throw();
+        printed = Game.Do("trigger Ball(Clone) LateShot", "trigger Ball(Clone) ValidHitZone");
+        Assert.Contains("LAte Shot", printed);
+        Assert.DoesNotContain("levelComplete", printed);
+        Assert.Equal(1, PlayerPrefs.GetInt("unlocklevel"));
         Hit("Cutshot");
         Assert.Equal(2, PlayerPrefs.GetInt("unlocklevel"));
     }
