@@ -137,7 +137,7 @@ public class BatsManHit : MonoBehaviour
         if (ThrowBallObj.tutorialNum == 0)
         {
             print("homerunhit hona chahiye");
-            HitNum = 3;
+            HitNum = 2;
             BatObj.HitBallPositionParent.LookAt(BatObj.HomeRunPos.transform.position);
             // Sets the time scale back to normal speed before the celebration is scheduled.
             Time.timeScale = 1;

@@ -130,6 +130,11 @@ public class SwingTests
         Assert.Equal(1, Bat().ScoreCount);
         Assert.Equal(1, PlayerPrefs.GetInt("TutorialCheck"));
 
+        Game.Ground(1);
+        Game.Start();
+        Game.Throw();
+        Assert.Contains("home run hit", Game.Do("click HIT", "event SwingBatsman SelectRandHITPOSITION", "collide SwingBat SwingBall"));
+
         Bowling();
         Assert.Equal(2, Count(Game.Do("wait 10"), "Bowler: ThrowGO"));
     }
