@@ -375,6 +375,11 @@ public class GOBallOne : MonoBehaviour
         if (WinFlag)
         {
             LevelCompleteDialogueBox.gameObject.SetActive(true);
+            // The level is won, so the repeating throws and the pick already counting down stop.
+            CancelInvoke("SelectRandomBallF");
+            StopAllCoroutines();
+            DisablePreviousBallTargetCircle();
+            LevelManager.instance.readyGoBall.text = string.Empty;
             // Random.Range(1, 5) gives 1 to 4, so the index is 0 to 3. Only the first four remarks
             // are ever shown, and the array must hold at least four.
             remarksText.text = remarkTextValue[Random.Range(1, 5) - 1].ToString();
@@ -479,8 +484,9 @@ public class GOBallOne : MonoBehaviour
             remainingBallsCount--;
         remainingBallsText.text = remainingBallsCount.ToString();
         print("rmng balls " + remainingBallsCount);
-        // The repeating throws keep coming after the count reaches zero. The decrement above is
-        // guarded, so the count stays at 0 and this branch is entered on every later throw.
+        // The repeating throws keep coming after the count reaches zero until a won endgame stops
+        // them. The decrement above is guarded, so the count stays at 0 and this branch is entered
+        // on every later throw.
         if (remainingBallsCount == 0)
         {
             // The circle of the last ball is hidden here because no later pick comes to hide it

@@ -127,6 +127,8 @@ namespace UnityEngine
 
         public void CancelInvoke() { Engine.timers.RemoveAll(t => t.owner == this); }
 
+        public void CancelInvoke(string methodName) { Engine.timers.RemoveAll(t => t.owner == this && t.method == methodName); }
+
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             Engine.Routine r = new Engine.Routine { owner = this, steps = routine };
@@ -134,6 +136,8 @@ namespace UnityEngine
             Engine.Step(r);
             return new Coroutine();
         }
+
+        public void StopAllCoroutines() { Engine.routines.RemoveAll(r => r.owner == this); }
     }
 
     public class Transform : Component
