@@ -382,7 +382,7 @@ public class GOBallOne : MonoBehaviour
             LevelManager.instance.readyGoBall.text = string.Empty;
             // Random.Range(1, 5) gives 1 to 4, so the index is 0 to 3. Only the first four remarks
             // are ever shown, and the array must hold at least four.
-            remarksText.text = remarkTextValue[Random.Range(1, 5) - 1].ToString();
+            remarksText.text = remarkTextValue[Random.Range(1, 5) - 1];
         }
         else
         {
@@ -472,12 +472,10 @@ public class GOBallOne : MonoBehaviour
         BatsManOBJ.BatSwingFlag = false;
         ballClone = Instantiate(Ball, ParentPos.position, ParentPos.rotation);
 
-        Cloth childCloth1Component = leftCloth.GetComponent<Cloth>();
         // Each cloth's colliders are replaced with only the new ball, so the cloth ignores earlier
         // balls. The single-argument pair uses the same sphere for both ends.
-        childCloth1Component.sphereColliders = new ClothSphereColliderPair[] { new ClothSphereColliderPair(ballClone.GetComponent<SphereCollider>()) };
-        Cloth childCloth2Component = rightCloth.GetComponent<Cloth>();
-        childCloth2Component.sphereColliders = new ClothSphereColliderPair[] { new ClothSphereColliderPair(ballClone.GetComponent<SphereCollider>()) };
+        leftCloth.GetComponent<Cloth>().sphereColliders = new ClothSphereColliderPair[] { new ClothSphereColliderPair(ballClone.GetComponent<SphereCollider>()) };
+        rightCloth.GetComponent<Cloth>().sphereColliders = new ClothSphereColliderPair[] { new ClothSphereColliderPair(ballClone.GetComponent<SphereCollider>()) };
         LevelManager.instance.currentBall = ballClone;
         ballClone.GetComponent<Rigidbody>().velocity = transform.forward * 15f;
         if (remainingBallsCount > 0)

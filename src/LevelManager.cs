@@ -227,8 +227,7 @@ public class LevelManager : MonoBehaviour
             switch (goBallOne.shotValue)
             {
                 case 1:
-                    int x = UnityEngine.Random.Range(0, 2);
-                    if (x == 0)
+                    if (UnityEngine.Random.Range(0, 2) == 0)
                     {
                         playerAnim.SetTrigger("sweep");
                         shotPlayed = "sweep";

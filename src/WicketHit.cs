@@ -16,8 +16,7 @@ public class WicketHit : MonoBehaviour
             // physics.
             for (int i = 0; i < transform.childCount - 1; i++)
             {
-                int x = UnityEngine.Random.Range(1, 2);
-                if (x == 1)
+                if (UnityEngine.Random.Range(1, 2) == 1)
                 {
                     transform.GetChild(i).GetComponent<Rigidbody>().isKinematic = false;
                 }
